@@ -309,7 +309,8 @@ namespace UnityEngine
 
 		public static void Save()
 		{
-			File.WriteAllLines(loadedPath, Values.Select(p => p.Key + "\t" + (p.Value is int ? "int" : "float") + "\t" + Convert.ToString(p.Value, CultureInfo.InvariantCulture)));
+			Dictionary<string, object> saved = Values;
+			File.WriteAllLines(loadedPath, saved.Select(p => p.Key + "\t" + (p.Value is int ? "int" : "float") + "\t" + Convert.ToString(p.Value, CultureInfo.InvariantCulture)));
 		}
 	}
 
