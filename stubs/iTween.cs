@@ -9,15 +9,12 @@ public class iTween
 {
 	public enum LoopType
 	{
-		none,
-		loop,
 		pingPong
 	}
 
 	public enum EaseType
 	{
-		linear,
-		easeInOutExpo
+		linear
 	}
 
 	/// <summary>
