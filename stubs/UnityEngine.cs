@@ -135,6 +135,7 @@ namespace UnityEngine
 	{
 		public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
 		public static float Ceil(float f) => (float)Math.Ceiling(f);
+		public static float Max(float a, float b) => Math.Max(a, b);
 
 		/// <summary>
 		/// Eases current toward target as a critically damped spring that gets there in about
@@ -527,7 +528,20 @@ namespace UnityEngine
 
 		public void StartCoroutine(IEnumerator routine) => Engine.Run(this, routine);
 		public void StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Call(methodName));
-		public void InvokeRepeating(string methodName, float time, float repeatRate) => StartCoroutine(Repeat(methodName, time, repeatRate));
+		internal List<(string method, IEnumerator routine)> invokes = new List<(string, IEnumerator)>();
+
+		public void InvokeRepeating(string methodName, float time, float repeatRate)
+		{
+			IEnumerator routine = Repeat(methodName, time, repeatRate);
+			invokes.Add((methodName, routine));
+			StartCoroutine(routine);
+		}
+
+		public void CancelInvoke(string methodName)
+		{
+			invokes.Where(i => i.method == methodName).ToList().ForEach(i => Engine.Stop(i.routine));
+			invokes.RemoveAll(i => i.method == methodName);
+		}
 
 		IEnumerator Repeat(string methodName, float time, float repeatRate)
 		{
@@ -686,6 +700,7 @@ namespace UnityEngine
 				if(clone is MonoBehaviour behaviour)
 				{
 					behaviour.awoken = behaviour.started = false;
+					behaviour.invokes = new List<(string, IEnumerator)>();
 				}
 				copy.components.Add(clone);
 			}
@@ -703,6 +718,8 @@ namespace UnityEngine
 				routines.Add((owner, routine, Time.timeSinceLevelLoad + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
 			}
 		}
+
+		internal static void Stop(IEnumerator routine) => routines.RemoveAll(r => r.routine == routine);
 
 		static List<MonoBehaviour> Live() => Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.enabled).ToList();
 

@@ -160,6 +160,17 @@ public class HudTests : GameTest
 	}
 
 	[Fact]
+	public void AZombieStopsHittingOnceThePlayerWalksAway()
+	{
+		Play("level 1", "wait 2.1");
+		GameObject.Find("First Person Controller").transform.position = new Vector3(0, 1, -10);
+
+		Play("wait 4");
+
+		Assert.Equal(90f, Game.Player.health);
+	}
+
+	[Fact]
 	public void TheCreatorSpawnsZombiesAndTenAtOnceOnSpace()
 	{
 		Play("level 1", "wait 1.1");

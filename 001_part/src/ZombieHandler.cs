@@ -59,13 +59,16 @@ public class ZombieHandler : MonoBehaviour
 		void Update ()
 		{
 				distance = Vector3.Distance (player.transform.position, transform.position);
-				// isAttacking is never cleared in this class, so this branch runs once. After
-				// that, HitPlayer repeats every 2 seconds.
+				// Within 3 units the zombie attacks, calling HitPlayer every 2 seconds, until the
+				// player is 3 or more units away.
 				if (distance < 3 && !isAttacking && zombieState != ZombieState.die) {
 						animation.CrossFade ("attack2");
 						zombieState = ZombieState.attack;
 						isAttacking = true;
 						InvokeRepeating ("HitPlayer", 2, 2); //after 2 seconds call hitplyer and repeat evry 2 secs
+				} else if (distance >= 3 && isAttacking) {
+						CancelInvoke ("HitPlayer");
+						isAttacking = false;
 				}
 		}
 		
@@ -135,6 +138,7 @@ public class ZombieHandler : MonoBehaviour
 		{
 				isDead = true;
 				zombieState = ZombieState.die;
+				CancelInvoke ("HitPlayer");
 				rand = Random.Range (0, 1000);
 		
 				if (rand % 2 == 0) {
