@@ -47,8 +47,7 @@ public class AirStrikeScript : MonoBehaviour {
 		{
 			// Each blast waits 0.1 s first, so 6 positions finish 0.6 s after the click.
 			yield return new WaitForSeconds(0.1f);
-			GameObject clone;
-			clone = Instantiate(blast_prefab,postions[count].position ,postions[count].rotation) as GameObject;
+			Instantiate(blast_prefab,postions[count].position ,postions[count].rotation);
 			count ++;
 		}
 	}

@@ -36,8 +36,6 @@ public class StoreBottomBarSmoothMovement : MonoBehaviour
 			if(hit.collider.transform.tag == "BottomDescriptionBar"){
 				if(Input.touchCount>0)
 				{
-					Touch firstTouch = Input.GetTouch(0);
-					
 					x+= Input.GetTouch(0).deltaPosition.x;
 					y+= Input.GetTouch(0).deltaPosition.y;
 					

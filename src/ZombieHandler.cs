@@ -87,7 +87,7 @@ public class ZombieHandler : MonoBehaviour
 						if (Physics.Raycast (spawner.transform.position, spawner.transform.TransformDirection (Vector3.forward), out hit)) {
 				
 								if (hit.transform.gameObject == gameObject && !isDead) {
-										GameObject blood = Instantiate (bloodSplatterPrefab, hit.point, gameObject.transform.rotation) as GameObject;
+										Instantiate (bloodSplatterPrefab, hit.point, gameObject.transform.rotation);
 										// Health 5 with death below 0 means the sixth hit kills.
 										// Hits one to five bring it to 0 with a hit reaction.
 										enemyHealth--;
