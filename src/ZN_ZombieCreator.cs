@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class ZN_ZombieCreator : MonoBehaviour
@@ -25,7 +24,7 @@ public class ZN_ZombieCreator : MonoBehaviour
 		{
 			// Maps the random value to an index from 0 to length-1. For example, length 4 and
 			// value 0.6 give ceil(2.4) = 3, which becomes index 2.
-			rndNr = Mathf.Ceil(UnityEngine.Random.value * (float)Extensions.get_length((Array)createThis));
+			rndNr = Mathf.Ceil(UnityEngine.Random.value * createThis.Length);
 			rndNr = Mathf.Max(rndNr - 1f, 0f);
 			// Spawns within ±5 units on world x, at the spawner's own y and z.
 			UnityEngine.Object.Instantiate(createThis[(int)rndNr], new Vector3(base.transform.position.x - 5f + UnityEngine.Random.value * 10f, base.transform.position.y, base.transform.position.z), base.transform.rotation);
@@ -35,7 +34,7 @@ public class ZN_ZombieCreator : MonoBehaviour
 		if (Input.GetKeyDown("space"))
 		{
 			// One type is picked per key press, so all ten spawns share it.
-			rndNr = Mathf.Ceil(UnityEngine.Random.value * (float)Extensions.get_length((Array)createThis));
+			rndNr = Mathf.Ceil(UnityEngine.Random.value * createThis.Length);
 			rndNr = Mathf.Max(rndNr - 1f, 0f);
 			// Each spawn gets its own x within ±5 and z from 0 to +13 along world z.
 			UnityEngine.Object.Instantiate(createThis[(int)rndNr], new Vector3(base.transform.position.x - 5f + UnityEngine.Random.value * 10f, base.transform.position.y, base.transform.position.z + UnityEngine.Random.value * 13f), base.transform.rotation);
